@@ -679,7 +679,8 @@ namespace ZalleDor
             NumberOfEdits++;
             lblDialog.Text = "Total Edits = " + NumberOfEdits.ToString();
             // DoEvents lets the label and progress bar repaint during the long synchronous loop.
-            // It also lets other queued input run while the edit is under way.
+            // It also lets other queued input run, so btnBegin_Click disables the controls that
+            // the loop reads, and Begin, until the edit ends.
             Application.DoEvents();
         }
 
@@ -730,6 +731,11 @@ namespace ZalleDor
                     // close button on this form, and hiding it keeps the form open until the loop
                     // ends.
                     btnDone.Visible = false;
+                    lbFields.Enabled = false;
+                    txtFrom.Enabled = false;
+                    txtTo.Enabled = false;
+                    chkMatchCase.Enabled = false;
+                    btnBegin.Enabled = false;
                     // The count is reset here so each run reports only its own edits. Edit()
                     // increments the same field for every contact it saves.
                     NumberOfEdits = 0;
@@ -737,6 +743,10 @@ namespace ZalleDor
                     lblDialog.Text = NumberOfEdits.ToString() + " edits performed on field " + FieldToChange + " where " + txtFrom.Text + " was changed to "
                         + txtTo.Text + ".";
                     btnDone.Visible = true;
+                    lbFields.Enabled = true;
+                    txtFrom.Enabled = true;
+                    txtTo.Enabled = true;
+                    chkMatchCase.Enabled = true;
                     btnDone.Focus();
                     // After a run, the selection, FieldToChange and the Begin button are all
                     // reset. A field must be chosen again before another bulk edit can start.

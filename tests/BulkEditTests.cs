@@ -173,7 +173,13 @@ namespace ZalleDor.Tests
             Assert.True(Control<Button>(form, "btnBegin").Enabled);
             Assert.Equal("Change Mode", Control<Label>(form, "lblChangeField").Text);
             Control<CheckBox>(form, "chkMatchCase").Checked = true;
+            // Input that the loop's DoEvents lets through must reach no control the edit reads.
+            List<String> openDuringRun = new List<String>();
+            Control<Label>(form, "lblDialog").TextChanged += (sender, e) => openDuringRun.AddRange(
+                new[] { "lbFields", "txtFrom", "txtTo", "chkMatchCase", "btnBegin" }.Where(name => Control<Control>(form, name).Enabled));
             Assert.Equal(new[] { "Are you sure?" }, ClickBegin(form, DialogResult.Yes));
+            Assert.Empty(openDuringRun);
+            Assert.True(Control<ListBox>(form, "lbFields").Enabled && Control<TextBox>(form, "txtTo").Enabled);
             Assert.Equal(new[] { "SSB", "USB", "CW", "SSB", "Ssb", "ssb" }, ReadLogBack().Select(qso => qso.fldMode));
             Assert.Equal("1 edits performed on field Mode where ssb was changed to USB.", Control<Label>(form, "lblDialog").Text);
             Assert.False(Control<Button>(form, "btnBegin").Enabled);
