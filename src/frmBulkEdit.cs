@@ -133,8 +133,7 @@ namespace ZalleDor
                 // skipped by the key test below, but the bar still advances for them.
                 for (var i = 0; i < QSOList.QSOlist.Count; i++)
                 {
-                    VariablesQSORecord qso = new VariablesQSORecord();
-                    qso = QSOList.QSOlist[i];
+                    VariablesQSORecord qso = QSOList.QSOlist[i];
 
                     // The range tests fldPrimaryKey, not the position in QSOList.QSOlist. Both
                     // ends are inclusive, so Start 10 and End 20 touch keys 10 through 20 wherever
