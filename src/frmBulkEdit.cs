@@ -817,7 +817,7 @@ namespace ZalleDor
                 StringFunctions.InStringKeyPressLookup(e, txtTo, CountryList.countryNameUnique, CountryList.countryCounterUnique);
         }
 
-        #region Form and test variables
+        #region Form variables
         /// <summary>
         /// Required designer variable.
         /// </summary>
